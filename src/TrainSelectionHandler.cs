@@ -220,6 +220,7 @@ public class TrainSelectionHandler : MonoBehaviour
 
 	public void GetFreeCash()
 	{
+		Show_FreeCash_Popup();
 	}
 
 

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class SelectionTrainScript : MonoBehaviour
+{
+	public Transform TrainFrontViewCameraPos;
+	public Transform TrainEngineTarget;
+	public float mf_AngleForTrain;
+	public Vector3 _startPos;
+
+	void Awake()
+	{
+		_startPos = transform.position;
+	}
+
+	public void setParent(Transform _parent)
+	{
+		transform.parent = _parent;
+	}
+
+	public void ResetToOriginalPos()
+	{
+		setParent(null);
+		transform.position = _startPos;
+	}
+}
