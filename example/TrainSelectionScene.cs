@@ -160,7 +160,8 @@ public class TrainSelectionScene
 		Handler.Pricetexts = _store.productIds.Select(p => Make<Text>("Price " + p.id, StorePage)).ToArray();
 	}
 
-	static string State(Component _button)
+	/// <summary>How the screen shows a button: hidden, shown, or shown but can't be pressed.</summary>
+	public static string State(Component _button)
 	{
 		Image _image = _button.GetComponent<Image>();
 		if (!_button.gameObject.activeInHierarchy || (_image && !_image.enabled))

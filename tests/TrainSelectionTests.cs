@@ -24,7 +24,7 @@ public class TrainSelectionTests
 
 	static bool Pressable(Component _button)
 	{
-		return _button.gameObject.activeInHierarchy && _button.GetComponent<UnityEngine.UI.Image>().enabled && _button.GetComponent<UnityEngine.UI.Button>().interactable;
+		return TrainSelectionScene.State(_button) == "shown";
 	}
 
 	[Fact]
