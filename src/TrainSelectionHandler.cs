@@ -230,11 +230,10 @@ public class TrainSelectionHandler : MonoBehaviour
 	/// Passes the text through ArabicFixer so Arabic renders with joined letter forms in Unity UI
 	/// text.
 	/// </summary>
-	public static string RevesreTxt(string aa)
+	public static string RevesreTxt(string _text)
 	{
 
-		string createRules = ArabicSupport.ArabicFixer.Fix (aa);
-		return createRules;
+		return ArabicSupport.ArabicFixer.Fix (_text);
 	}
 
 	public void SetFreeCashProperties () {
