@@ -14,7 +14,6 @@ public class GlobalVariables
 
 	public static int i_CurrentTrainSelected = 0;
 	public static int iTotalTrainsAvalaiable = 10;
-	public static int iCurrentLevel = 1;
 	public static int iTotalLevels = 30;
 
 	public static int iTrain1Cost = 0;

@@ -546,13 +546,12 @@ public class TrainSelectionHandler : MonoBehaviour
 
 	void StarsCount()
 	{
-		string _SString = GlobalVariables.sStarsGainedInEachLevel + GlobalVariables.iCurrentLevel.ToString();
-		int iStarsGained = PlayerPrefs.GetInt(_SString);
+		string _sLevelStarsKey;
 		int _iStarSum = 0;
 		for (int i = 1; i <= GlobalVariables.iTotalLevels; i++)
 		{
-			_SString = GlobalVariables.sStarsGainedInEachLevel + i.ToString();
-			_iStarSum += PlayerPrefs.GetInt(_SString);
+			_sLevelStarsKey = GlobalVariables.sStarsGainedInEachLevel + i.ToString();
+			_iStarSum += PlayerPrefs.GetInt(_sLevelStarsKey);
 		}
 		PlayerPrefs.SetInt(GlobalVariables.sTotalStarsGained, _iStarSum);
 		Debug.Log("Total Stars : " + _iStarSum);
